@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SlimEvents
+{
+    public class LabelEvents
+    {
+    }
+}
