@@ -98,6 +98,7 @@ namespace SlimEvents
                     txb.BackColor = System.Drawing.Color.White;
                     break;
             }
+            e.Handled = txb.ReadOnly;
             txb.ReadOnly = tmp_ReadOnly;
         }
 
@@ -162,6 +163,7 @@ namespace SlimEvents
                     txb.ReadOnly = false;
             }
 
+            e.Handled = txb.ReadOnly;
             txb.ReadOnly = tmp_ReadOnly;
         }
 

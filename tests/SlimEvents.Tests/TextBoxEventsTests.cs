@@ -45,6 +45,20 @@ namespace SlimEvents.Tests
         }
 
         [Fact]
+        public void IntAndDoubleBoxesTakeOnlyTheirKeys()
+        {
+            TextBox intBox = new TextBox(), doubleBox = new TextBox(), readOnlyBox = new TextBox { ReadOnly = true, Text = "5" };
+            intBox.KeyPress += txbEvents.KeyPress_IntValue;
+            doubleBox.KeyPress += txbEvents.KeyPress_DoubleValue;
+            readOnlyBox.KeyPress += txbEvents.KeyPress_IntValue;
+            Ui.Run(Ui.FormWith(intBox, doubleBox, readOnlyBox),
+                () => { intBox.Focus(); SendKeys.Send("a1b.2-"); },
+                () => { doubleBox.Focus(); SendKeys.Send("-3.4.-x"); },
+                () => { readOnlyBox.Focus(); SendKeys.Send("12"); },
+                () => { Assert.Equal("1.2", intBox.Text); Assert.Equal("-3.4", doubleBox.Text); Assert.Equal("5", readOnlyBox.Text); });
+        }
+
+        [Fact]
         public void LeavingAnIntBoxTrimsTheNumberOrShowsTheErrorAndRefocuses()
         {
             TextBox box = new TextBox { Text = "007" }, after = new TextBox();
