@@ -275,7 +275,7 @@ namespace SlimEvents
             {
                 format_val_Type = txb.AccessibleDescription.ToString();
 
-                txb.Text = string.Format(format_val_Type, txb.Text);
+                txb.Text = string.Format("{0:" + format_val_Type + "}", double.Parse(txb.Text));
             }
         }
 

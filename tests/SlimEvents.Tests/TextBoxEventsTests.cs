@@ -89,6 +89,15 @@ namespace SlimEvents.Tests
         }
 
         [Fact]
+        public void FixTextBoxValByFormatFormatsByTheDescriptionOnly()
+        {
+            TextBox formatted = new TextBox { Text = "1234.5", AccessibleDescription = "0,0.00" }, plain = new TextBox { Text = "1234.5" };
+            Ui.Run(Ui.FormWith(formatted, plain), () => { txbEvents.FixTextBoxValByFormat(formatted); txbEvents.FixTextBoxValByFormat(plain); });
+            Assert.Equal("1,234.50", formatted.Text);
+            Assert.Equal("1234.5", plain.Text);
+        }
+
+        [Fact]
         public void ClickSelectsAllOfANumberWhenTheDescriptionIsNotText()
         {
             TextBox number = new TextBox { Text = "12.5", AccessibleDescription = "0.00" };
