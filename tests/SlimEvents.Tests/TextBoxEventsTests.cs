@@ -63,9 +63,8 @@ namespace SlimEvents.Tests
         {
             TextBox box = new TextBox { Text = "007" }, after = new TextBox();
             box.Leave += txbEvents.Leave_IntValue;
-            Form form = Ui.FormWith(box, after);
             string errorBox = null;
-            Ui.Run(form,
+            Ui.Run(Ui.FormWith(box, after),
                 () => { box.Focus(); SendKeys.Send("{TAB}"); },
                 () => { Assert.Equal("7", box.Text); box.Text = "12a"; box.Focus(); SendKeys.Send("{TAB}"); },
                 () => { errorBox = Form.ActiveForm.Text; SendKeys.Send("{ENTER}"); },
