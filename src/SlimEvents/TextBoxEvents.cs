@@ -270,12 +270,14 @@ namespace SlimEvents
         public void FixTextBoxValByFormat(TextBox txb)
         {
             string format_val_Type = "";
+            double d = 0.0d;
 
             if (txb.AccessibleDescription != null)
             {
                 format_val_Type = txb.AccessibleDescription.ToString();
 
-                txb.Text = string.Format("{0:" + format_val_Type + "}", double.Parse(txb.Text));
+                if (double.TryParse(txb.Text, out d))
+                    txb.Text = string.Format("{0:" + format_val_Type + "}", d);
             }
         }
 

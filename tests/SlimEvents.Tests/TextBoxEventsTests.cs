@@ -91,9 +91,11 @@ namespace SlimEvents.Tests
         public void FixTextBoxValByFormatFormatsByTheDescriptionOnly()
         {
             TextBox formatted = new TextBox { Text = "1234.5", AccessibleDescription = "0,0.00" }, plain = new TextBox { Text = "1234.5" };
-            Ui.Run(Ui.FormWith(formatted, plain), () => { txbEvents.FixTextBoxValByFormat(formatted); txbEvents.FixTextBoxValByFormat(plain); });
+            TextBox empty = new TextBox { Text = "", AccessibleDescription = "0,0.00" };
+            Ui.Run(Ui.FormWith(formatted, plain, empty), () => { txbEvents.FixTextBoxValByFormat(formatted); txbEvents.FixTextBoxValByFormat(plain); txbEvents.FixTextBoxValByFormat(empty); });
             Assert.Equal("1,234.50", formatted.Text);
             Assert.Equal("1234.5", plain.Text);
+            Assert.Equal("", empty.Text);
         }
 
         [Fact]
