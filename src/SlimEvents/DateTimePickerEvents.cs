@@ -8,7 +8,7 @@ namespace SlimEvents
 
         public void KeyPress(object sender, KeyPressEventArgs e)
         {
-            DateTimePicker txb = (DateTimePicker)sender;
+            DateTimePicker dtp = (DateTimePicker)sender;
             switch (e.KeyChar)
             {
                 case ((char)Keys.Back):
@@ -30,7 +30,7 @@ namespace SlimEvents
                     break;
 
                 default:
-                    txb.BackColor = System.Drawing.Color.White;
+                    dtp.BackColor = System.Drawing.Color.White;
                     break;
             }
         }
