@@ -253,7 +253,7 @@ namespace SlimEvents
                     {
                         if (txb.AccessibleDescription != null)
                         {
-                            if (txb.AccessibleDescription.ToString() != "text")
+                            if (txb.AccessibleDescription != "text")
                             {
                                 txb.SelectAll();
                             }
@@ -269,15 +269,12 @@ namespace SlimEvents
         /// <param name="txb"></param>
         public void FixTextBoxValByFormat(TextBox txb)
         {
-            string format_val_Type = "";
             double d = 0.0d;
 
             if (txb.AccessibleDescription != null)
             {
-                format_val_Type = txb.AccessibleDescription.ToString();
-
                 if (double.TryParse(txb.Text, out d))
-                    txb.Text = string.Format("{0:" + format_val_Type + "}", d);
+                    txb.Text = string.Format("{0:" + txb.AccessibleDescription + "}", d);
             }
         }
 
