@@ -176,7 +176,7 @@ namespace SlimEvents
         /// <summary>
         /// Validate if value is an Int number, if not focus this textbox.
         /// <code>
-        ///SmlEvents.txb.Leave += new System.EventHandler(this.SmlEvents.Leave_IntValue);
+        ///TextBox1.Leave += new System.EventHandler(this.txbEvents.Leave_IntValue);
         /// </code>
         /// </summary>
         /// <param name="sender"></param>
@@ -201,7 +201,7 @@ namespace SlimEvents
         /// Validate if empty and change to 0.00.
         /// Validate if value is a Double number, if not focus this textbox.
         /// <code>
-        /// SmlEvents.txb.Leave += new System.EventHandler(this.SmlEvents.Leave_DoubleValue);
+        /// TextBox1.Leave += new System.EventHandler(this.txbEvents.Leave_DoubleValue);
         /// </code>
         /// </summary>
         /// <param name="sender"></param>
